@@ -29,7 +29,7 @@ namespace ProjektStatki
         {
             spriteBatch.Begin();
             // Drawn in screen coordinates with no camera offset.
-            spriteBatch.Draw(bitmap,new Vector2(x,y));
+            spriteBatch.Draw(bitmap,new Vector2(x,y),Color.White);
             spriteBatch.End();
         }
 

@@ -1,0 +1,9 @@
+namespace ProjektStatki
+{
+    public class BasicCannon : Cannon
+    {
+        public BasicCannon(Character ship) : base(ship)
+        {
+        }
+    }
+}
