@@ -1,4 +1,5 @@
 using System.Linq;
+using MapExtension;
 using ProjektStatki;
 using Xunit;
 
@@ -21,6 +22,17 @@ namespace ProjektStatki.Tests
                 Assert.Same(game.player, Assert.Single(Game1.gObjects));
                 Assert.Same(game.player, Assert.Single(Game1.ships));
                 Assert.Equal((40.0, 40.0), (game.player.xPos, game.player.yPos));
+            }
+        }
+
+        [Fact]
+        public void LoadsAMapWhoseLayerIdsHaveAGap()
+        {
+            using (var game = new Game1())
+            {
+                var map = game.Content.Load<TiledMapData>("gap");
+                Assert.Equal((3, 2, 2), (map.cols, map.rows, map.layersCount));
+                Assert.Equal(new[] { "1,1,1,\n1,1,1", "0,2,0,\n0,0,2" }, map.layersData.Select(data => data.Trim()));
             }
         }
     }

@@ -86,10 +86,9 @@ namespace MapExtension
             // per layer. The run-time reader must read them in exactly this order.
             output.Write(value.width);
             output.Write(value.height);
-            // The layer count is taken as nextLayerId minus one, so it matches the number of
-            // layers only while the map's layer ids run from 1 with no gaps; the reader uses it to
-            // know how many strings follow.
-            output.Write(value.nextLayerId - 1 );
+            // The number of layers written below; the reader uses it to know how many strings
+            // follow.
+            output.Write(value.layers.Count);
 
             foreach (var layer in value.layers)
             {
