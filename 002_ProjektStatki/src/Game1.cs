@@ -46,11 +46,32 @@ namespace ProjektStatki
 
         protected override void Update(GameTime gameTime)
         {
-            if (Keyboard.GetState().IsKeyDown(Keys.Escape))
+            KeyboardState keys = ReadKeys();
+            if (keys.IsKeyDown(Keys.Escape))
                 Exit();
+            inputMove = Vector2.Zero;
+            if (keys.IsKeyDown(Keys.Left))
+                inputMove.X--;
+            if (keys.IsKeyDown(Keys.Right))
+                inputMove.X++;
+            if (keys.IsKeyDown(Keys.Up))
+                inputMove.Y--;
+            if (keys.IsKeyDown(Keys.Down))
+                inputMove.Y++;
+            // A diagonal is no faster; with no key the input stays zero, not NaN.
+            if (inputMove != Vector2.Zero)
+                inputMove.Normalize();
             foreach (var gObject in gObjects)
                 gObject.Update();
+            // The camera keeps the ship in the middle of the window.
+            camera.xView = player.x - GraphicsDevice.Viewport.Width / 2;
+            camera.yView = player.y - GraphicsDevice.Viewport.Height / 2;
             base.Update(gameTime);
+        }
+
+        protected virtual KeyboardState ReadKeys()
+        {
+            return Keyboard.GetState();
         }
 
         protected override void Draw(GameTime gameTime)
