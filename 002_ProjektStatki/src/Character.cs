@@ -8,6 +8,6 @@ namespace ProjektStatki
 
         protected abstract void HandleObjectsCollision();
 
-        protected abstract void HandleCannnon();
+        protected abstract void HandleCannon();
     }
 }

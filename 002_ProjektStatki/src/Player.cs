@@ -55,7 +55,7 @@ namespace ProjektStatki
             {
                 Move();
             }
-            HandleCannnon();
+            HandleCannon();
             // Tile indices use 64-pixel tiles, while the world clamp below uses 100 * 32 = 3200 as
             // the world edge.
             xTile = x / 64;
@@ -135,7 +135,7 @@ namespace ProjektStatki
             activeCannon = cannon;
         }
 
-        protected override void HandleCannnon()
+        protected override void HandleCannon()
         {
             // Cooldown counts down one per update and stops at 0.
             if (activeCannon.cooldown > 0)
