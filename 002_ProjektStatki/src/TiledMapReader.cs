@@ -7,23 +7,22 @@ namespace ProjektStatki
 	public class TiledMapReader : ContentTypeReader<TiledMapData>
 	{
         /// <summary>
-        /// Field order must match the content writer: width, height, tileset count, then one image
-        /// string per tileset.
+        /// Field order must match the content writer: width, height, layer count, then one CSV
+        /// string per layer.
         /// </summary>
         protected override TiledMapData Read (ContentReader input, TiledMapData existingInstance)
 		{
 			int width = input.ReadInt32();
 			int height = input.ReadInt32();
-			int tileSetCount = input.ReadInt32();
+			int layersCount = input.ReadInt32();
 
-			var tileSets = new List<string>();
-			for(int i = 0; i < tileSetCount; ++i)
+			var layersData = new List<string>();
+			for(int i = 0; i < layersCount; ++i)
 			{
-				string image = input.ReadString();
-				tileSets.Add(image);
+				layersData.Add(input.ReadString());
 			}
-			// A count of 0 yields an empty tileset list.
-			return new TiledMapData(width, height, tileSetCount, tileSets);
+			// A count of 0 yields an empty layer list.
+			return new TiledMapData(width, height, layersCount, layersData);
 		}
 	}
 }
