@@ -40,7 +40,7 @@ namespace ProjektStatki
             spriteBatch.Begin();
             // The origin is the bitmap centre, so x and y act as the centre point and rotation
             // turns the sprite about it.
-            spriteBatch.Draw(bitmap, new Vector2((float)(x - C.xView), (float)(y - C.yView)), null, Color.White, rotation, new Vector2(width / 2, height / 2), 1, SpriteEffects.None, 0);
+            spriteBatch.Draw(bitmap, new Vector2(x - C.xView, y - C.yView), null, Color.White, rotation, new Vector2(width / 2, height / 2), 1, SpriteEffects.None, 0);
             spriteBatch.End();
 
 
@@ -56,8 +56,8 @@ namespace ProjektStatki
                 Move();
             }
             HandleCannon();
-            // Tile indices use 64-pixel tiles, while the world clamp below uses 100 * 32 = 3200 as
-            // the world edge.
+            // Tile indices use 64-pixel tiles, while the world clamp below uses Game1.worldRectangle
+            // (3200 square) as the world edge.
             xTile = x / 64;
             yTile = y / 64;
             HandleObjectsCollision();
@@ -73,13 +73,13 @@ namespace ProjektStatki
                 {
                     yPos = height / 2;
                 }
-                if (x+width/2> 100 * 32)
+                if (x+width/2> Game1.worldRectangle.right)
                 {
-                    xPos = 100 * 32 - width / 2;
+                    xPos = Game1.worldRectangle.right - width / 2;
                 }
-                if (y+ height / 2 > 100 * 32)
+                if (y+ height / 2 > Game1.worldRectangle.bottom)
                 {
-                    yPos = 100 * 32 - height / 2;
+                    yPos = Game1.worldRectangle.bottom - height / 2;
                 }
                 // Only the position is updated; width and height of 0 leave the hitbox size
                 // unchanged.
